@@ -17,6 +17,20 @@ namespace SymbolIconLib
     }
 
     /// <summary>
+    /// Coclass interface: it carries the default interface's Guid, and CoClass lets a caller write
+    /// new SymbolTreeBox() to create a SymbolTreeBoxClass.
+    /// </summary>
+    [ComImport, Guid("DE939569-AC0B-4025-9480-1913CC072C12"), CoClass(typeof(SymbolTreeBoxClass))]
+    public interface SymbolTreeBox : _SymbolTreeBox, __SymbolTreeBox_Event
+    {
+    }
+
+    [ComImport, Guid("F532B735-D7D7-4F72-8700-7DD7A8F65F00"), CoClass(typeof(NodeListBoxClass))]
+    public interface NodeListBox : _NodeListBox, __NodeListBox_Event
+    {
+    }
+
+    /// <summary>
     /// InterfaceType 2 marks a dispatch-only source interface: events are matched by DispId, so the
     /// DispIds here must stay as they are.
     /// </summary>
@@ -29,6 +43,38 @@ namespace SymbolIconLib
 
     [ComVisible(false)]
     public delegate void __DataTypeTextBox_OnDataTypeChangedEventHandler();
+
+    /// <summary>
+    /// Event interface of a control: whoever subscribes on the control finds through
+    /// ComEventInterface the provider that advises a sink on the source interface.
+    /// </summary>
+    [ComEventInterface(typeof(__DataTypeTextBox), typeof(__DataTypeTextBox_EventProvider)), ComVisible(false)]
+    public interface __DataTypeTextBox_Event
+    {
+        event __DataTypeTextBox_OnDataTypeChangedEventHandler OnDataTypeChanged;
+    }
+
+    [Guid("650C99C2-B82D-4A2F-BFDE-4B2DF84069A1"), TypeLibType((short) 0x1090), InterfaceType((short) 2), ComImport]
+    public interface __MachineListBox
+    {
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(1)]
+        void OnlstMachineClick([In, Out, MarshalAs(UnmanagedType.BStr)] ref string MachineName, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string MachineAddress);
+        [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(2)]
+        void OnError([In, Out, MarshalAs(UnmanagedType.BStr)] ref string ErrSource, [In, Out] ref int ErrNumber, [In, Out, MarshalAs(UnmanagedType.BStr)] ref string ErrMessage);
+    }
+
+    [ComVisible(false)]
+    public delegate void __MachineListBox_OnlstMachineClickEventHandler(ref string MachineName, ref string MachineAddress);
+
+    [ComVisible(false)]
+    public delegate void __MachineListBox_OnErrorEventHandler(ref string ErrSource, ref int ErrNumber, ref string ErrMessage);
+
+    [ComEventInterface(typeof(__MachineListBox), typeof(__MachineListBox_EventProvider)), ComVisible(false)]
+    public interface __MachineListBox_Event
+    {
+        event __MachineListBox_OnlstMachineClickEventHandler OnlstMachineClick;
+        event __MachineListBox_OnErrorEventHandler OnError;
+    }
 
     [Guid("E25FDDDF-4B07-43B0-B9BA-ED88F84F7B70"), TypeLibType((short) 0x1090), InterfaceType((short) 2), ComImport]
     public interface __NodeListBox
@@ -46,6 +92,16 @@ namespace SymbolIconLib
     [ComVisible(false)]
     public delegate void __NodeListBox_OnlstNodeClickedEventHandler();
 
+    [ComVisible(false)]
+    public delegate void __NodeListBox_OnErrorEventHandler(ref string ErrSource, ref int ErrNumber, ref string ErrMessage);
+
+    [ComEventInterface(typeof(__NodeListBox), typeof(__NodeListBox_EventProvider)), ComVisible(false)]
+    public interface __NodeListBox_Event
+    {
+        event __NodeListBox_OnErrorEventHandler OnError;
+        event __NodeListBox_OnlstNodeClickedEventHandler OnlstNodeClicked;
+    }
+
     [TypeLibType((short) 0x1090), Guid("127EEB34-4E86-4C18-898D-FA9D7FCD2C95"), ComImport, InterfaceType((short) 2)]
     public interface __NumericUpDown
     {
@@ -55,6 +111,12 @@ namespace SymbolIconLib
 
     [ComVisible(false)]
     public delegate void __NumericUpDown_ValueChangedEventHandler();
+
+    [ComEventInterface(typeof(__NumericUpDown), typeof(__NumericUpDown_EventProvider)), ComVisible(false)]
+    public interface __NumericUpDown_Event
+    {
+        event __NumericUpDown_ValueChangedEventHandler ValueChanged;
+    }
 
     [ComImport, InterfaceType((short) 2), TypeLibType((short) 0x1090), Guid("965A17C4-2691-4DB3-A9F4-EFF048FFF654")]
     public interface __SymbolTreeBox
@@ -72,6 +134,17 @@ namespace SymbolIconLib
 
     [ComVisible(false)]
     public delegate void __SymbolTreeBox_InputSymbolErrorEventHandler();
+
+    [ComVisible(false)]
+    public delegate void __SymbolTreeBox_OnErrorEventHandler(ref string ErrSource, ref int ErrNumber, ref string ErrMessage);
+
+    [ComEventInterface(typeof(__SymbolTreeBox), typeof(__SymbolTreeBox_EventProvider)), ComVisible(false)]
+    public interface __SymbolTreeBox_Event
+    {
+        event __SymbolTreeBox_AfterSymbolSelectEventHandler AfterSymbolSelect;
+        event __SymbolTreeBox_InputSymbolErrorEventHandler InputSymbolError;
+        event __SymbolTreeBox_OnErrorEventHandler OnError;
+    }
 
     [Guid("978F5046-0E67-4ECB-8E90-54684B5871F2")]
     public enum easyAppKind

@@ -782,6 +782,12 @@ namespace SymbolIconLib
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1610809349)]
         public virtual extern bool Init();
+
+        /// <summary>
+        /// The events of __NodeListBox_Event; the runtime supplies them through the event provider.
+        /// </summary>
+        public virtual extern event __NodeListBox_OnErrorEventHandler OnError;
+        public virtual extern event __NodeListBox_OnlstNodeClickedEventHandler OnlstNodeClicked;
     }
 
     [Guid("6555B8C8-22F6-4384-B85C-B8D351D01593")]
@@ -796,6 +802,10 @@ namespace SymbolIconLib
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1610809386)]
         public virtual extern void SetTextDevName();
+
+        public virtual extern event __SymbolTreeBox_AfterSymbolSelectEventHandler AfterSymbolSelect;
+        public virtual extern event __SymbolTreeBox_InputSymbolErrorEventHandler InputSymbolError;
+        public virtual extern event __SymbolTreeBox_OnErrorEventHandler OnError;
     }
 
     /// <summary>
