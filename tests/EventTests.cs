@@ -7,13 +7,13 @@ namespace SymbolIconLib.Tests
     using StandIn;
     using Xunit;
 
-    public class EventTests
+    public class EventTests : HostedTest
     {
         [Fact]
         public void NodeListEventsReachTheirHandlersAndTheConnectionGoesWithTheLastOne()
         {
             NodeListBox box = new NodeListBox();
-            __NodeListBox_Event events = ComStandIn.Events<__NodeListBox_Event>(box);
+            __NodeListBox_Event events = Events<__NodeListBox_Event>(box);
             var received = new List<string>();
             __NodeListBox_OnlstNodeClickedEventHandler click = () => received.Add("click");
             __NodeListBox_OnErrorEventHandler error = (ref string source, ref int number, ref string message) =>
@@ -51,7 +51,7 @@ namespace SymbolIconLib.Tests
         public void SymbolTreeEventsReachOnlyTheirOwnHandler()
         {
             SymbolTreeBox tree = new SymbolTreeBox();
-            __SymbolTreeBox_Event events = ComStandIn.Events<__SymbolTreeBox_Event>(tree);
+            __SymbolTreeBox_Event events = Events<__SymbolTreeBox_Event>(tree);
             var received = new List<string>();
             events.AfterSymbolSelect += () => received.Add("select");
             events.InputSymbolError += () => received.Add("input");
@@ -70,7 +70,7 @@ namespace SymbolIconLib.Tests
         public void MachineListEventsCarryTheirArguments()
         {
             object list = ComStandIn.Control(typeof(__MachineListBox).GUID);
-            __MachineListBox_Event events = ComStandIn.Events<__MachineListBox_Event>(list);
+            __MachineListBox_Event events = Events<__MachineListBox_Event>(list);
             var received = new List<string>();
             events.OnlstMachineClick += (ref string name, ref string address) => received.Add(name + "@" + address);
             events.OnError += (ref string source, ref int number, ref string message) => received.Add(source + " " + number + " " + message);
@@ -88,7 +88,7 @@ namespace SymbolIconLib.Tests
         {
             object box = ComStandIn.Control(typeof(__DataTypeTextBox).GUID);
             int changes = 0;
-            ComStandIn.Events<__DataTypeTextBox_Event>(box).OnDataTypeChanged += () => changes++;
+            Events<__DataTypeTextBox_Event>(box).OnDataTypeChanged += () => changes++;
             ComStandIn.Raise<__DataTypeTextBox>(box, sink => sink.OnDataTypeChanged());
             Assert.Equal(1, changes);
         }
@@ -98,16 +98,33 @@ namespace SymbolIconLib.Tests
         {
             object spinner = ComStandIn.Control(typeof(__NumericUpDown).GUID);
             int changes = 0;
-            ComStandIn.Events<__NumericUpDown_Event>(spinner).ValueChanged += () => changes++;
+            Events<__NumericUpDown_Event>(spinner).ValueChanged += () => changes++;
             ComStandIn.Raise<__NumericUpDown>(spinner, sink => sink.ValueChanged());
             Assert.Equal(1, changes);
+        }
+
+        [Fact]
+        public void DisposingTheProviderUnadvisesEverySinkAndReleasesTheConnectionPoint()
+        {
+            NodeListBox box = new NodeListBox();
+            __NodeListBox_Event events = ComStandIn.Events<__NodeListBox_Event>(box);
+            int received = 0;
+            events.OnlstNodeClicked += () => received++;
+            events.OnError += (ref string source, ref int number, ref string message) => received++;
+
+            ((IDisposable) events).Dispose();
+
+            Assert.Equal(0, ComStandIn.Sinks(box));
+            Assert.Equal(0, ComStandIn.PointRefs(box));
+            ComStandIn.Raise<__NodeListBox>(box, sink => sink.OnlstNodeClicked());
+            Assert.Equal(0, received);
         }
 
         [Fact]
         public void RemovingAHandlerThatWasNeverAddedChangesNothing()
         {
             object spinner = ComStandIn.Control(typeof(__NumericUpDown).GUID);
-            __NumericUpDown_Event events = ComStandIn.Events<__NumericUpDown_Event>(spinner);
+            __NumericUpDown_Event events = Events<__NumericUpDown_Event>(spinner);
             int changes = 0;
             events.ValueChanged -= () => changes++;
             events.ValueChanged += () => changes++;
@@ -121,7 +138,7 @@ namespace SymbolIconLib.Tests
         public void SubscribingOnAControlWithoutTheSourceInterfaceThrowsToTheCaller()
         {
             object box = ComStandIn.Control(typeof(__DataTypeTextBox).GUID);
-            __NumericUpDown_Event events = ComStandIn.Events<__NumericUpDown_Event>(box);
+            __NumericUpDown_Event events = Events<__NumericUpDown_Event>(box);
             Assert.ThrowsAny<COMException>(() => events.ValueChanged += () => { });
             Assert.Equal(0, ComStandIn.Sinks(box));
         }
@@ -129,7 +146,7 @@ namespace SymbolIconLib.Tests
         [Fact]
         public void AProviderOverAnObjectThatIsNoConnectionPointContainerThrows()
         {
-            var error = Assert.Throws<TargetInvocationException>(() => ComStandIn.Events<__NodeListBox_Event>(new object()));
+            var error = Assert.Throws<TargetInvocationException>(() => Events<__NodeListBox_Event>(new object()));
             Assert.IsType<InvalidCastException>(error.InnerException);
         }
     }
