@@ -48,16 +48,6 @@ typedef struct Control {
 
 static int same(const GUID *a, const GUID *b) { return memcmp(a, b, sizeof(GUID)) == 0; }
 
-static void destroy_if_unused(Control *c)
-{
-    if (__atomic_load_n(&c->refs, __ATOMIC_SEQ_CST) || __atomic_load_n(&c->point_refs, __ATOMIC_SEQ_CST))
-        return;
-    for (int i = 0; i < c->sink_count; i++)
-        ((uint32_t (*)(Unknown *)) c->sinks[i].sink->vtbl[2])(c->sinks[i].sink);
-    free(c->sinks);
-    free(c);
-}
-
 static HRESULT not_implemented(void) { return E_NOTIMPL; }
 
 /* The control's own identity: IUnknown, the default interface and the container. */
@@ -82,8 +72,12 @@ static uint32_t control_release(Unknown *self)
 {
     Control *c = FROM(self, unk);
     int left = __atomic_sub_fetch(&c->refs, 1, __ATOMIC_SEQ_CST);
-    if (left == 0)
-        destroy_if_unused(c);
+    if (left == 0) {
+        for (int i = 0; i < c->sink_count; i++)
+            ((uint32_t (*)(Unknown *)) c->sinks[i].sink->vtbl[2])(c->sinks[i].sink);
+        free(c->sinks);
+        free(c);
+    }
     return left;
 }
 
@@ -118,7 +112,9 @@ static HRESULT container_find(Unknown *self, const GUID *iid, Unknown **point)
         *point = NULL;
         return CONNECT_E_NOCONNECTION;
     }
-    __atomic_add_fetch(&c->point_refs, 1, __ATOMIC_SEQ_CST);
+    /* While the connection point is held, it holds the control. */
+    if (__atomic_add_fetch(&c->point_refs, 1, __ATOMIC_SEQ_CST) == 1)
+        control_add_ref(&c->unk);
     *point = &c->point;
     return S_OK;
 }
@@ -143,7 +139,7 @@ static uint32_t point_release(Unknown *self)
     Control *c = FROM(self, point);
     int left = __atomic_sub_fetch(&c->point_refs, 1, __ATOMIC_SEQ_CST);
     if (left == 0)
-        destroy_if_unused(c);
+        control_release(&c->unk);
     return left;
 }
 
