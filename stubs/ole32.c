@@ -50,6 +50,8 @@ static int same(const GUID *a, const GUID *b) { return memcmp(a, b, sizeof(GUID)
 
 static HRESULT not_implemented(void) { return E_NOTIMPL; }
 
+static uint32_t control_add_ref(Unknown *self) { return __atomic_add_fetch(&FROM(self, unk)->refs, 1, __ATOMIC_SEQ_CST); }
+
 /* The control's own identity: IUnknown, the default interface and the container. */
 static HRESULT control_query(Unknown *self, const GUID *iid, void **out)
 {
@@ -62,11 +64,9 @@ static HRESULT control_query(Unknown *self, const GUID *iid, void **out)
         *out = NULL;
         return E_NOINTERFACE;
     }
-    __atomic_add_fetch(&c->refs, 1, __ATOMIC_SEQ_CST);
+    control_add_ref(&c->unk);
     return S_OK;
 }
-
-static uint32_t control_add_ref(Unknown *self) { return __atomic_add_fetch(&FROM(self, unk)->refs, 1, __ATOMIC_SEQ_CST); }
 
 static uint32_t control_release(Unknown *self)
 {
@@ -121,18 +121,18 @@ static HRESULT container_find(Unknown *self, const GUID *iid, Unknown **point)
 
 static void *container_vtbl[] = { container_query, container_add_ref, container_release, not_implemented, container_find };
 
+static uint32_t point_add_ref(Unknown *self) { return __atomic_add_fetch(&FROM(self, point)->point_refs, 1, __ATOMIC_SEQ_CST); }
+
 static HRESULT point_query(Unknown *self, const GUID *iid, void **out)
 {
     if (!same(iid, &IID_IUnknown) && !same(iid, &IID_IConnectionPoint)) {
         *out = NULL;
         return E_NOINTERFACE;
     }
-    __atomic_add_fetch(&FROM(self, point)->point_refs, 1, __ATOMIC_SEQ_CST);
+    point_add_ref(self);
     *out = self;
     return S_OK;
 }
-
-static uint32_t point_add_ref(Unknown *self) { return __atomic_add_fetch(&FROM(self, point)->point_refs, 1, __ATOMIC_SEQ_CST); }
 
 static uint32_t point_release(Unknown *self)
 {
