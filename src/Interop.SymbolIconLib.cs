@@ -4,7 +4,7 @@ namespace SymbolIconLib
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ComImport, Guid("DE939569-AC0B-4025-9480-1913CC072C12"), TypeLibType((short) 0x10d0)]
+    [ComImport, Guid("DE939569-AC0B-4025-9480-1913CC072C12"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface _SymbolTreeBox
     {
         /// <summary>
@@ -31,10 +31,10 @@ namespace SymbolIconLib
     }
 
     /// <summary>
-    /// InterfaceType 2 marks a dispatch-only source interface: events are matched by DispId, so the
-    /// DispIds here must stay as they are.
+    /// InterfaceIsIDispatch marks a dispatch-only source interface: events are matched by DispId,
+    /// so the DispIds here must stay as they are.
     /// </summary>
-    [Guid("DA681CF7-A69B-494F-9141-373E0FE728E7"), TypeLibType((short) 0x1090), InterfaceType((short) 2), ComImport]
+    [Guid("DA681CF7-A69B-494F-9141-373E0FE728E7"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), ComImport]
     public interface __DataTypeTextBox
     {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(1)]
@@ -54,7 +54,7 @@ namespace SymbolIconLib
         event __DataTypeTextBox_OnDataTypeChangedEventHandler OnDataTypeChanged;
     }
 
-    [Guid("650C99C2-B82D-4A2F-BFDE-4B2DF84069A1"), TypeLibType((short) 0x1090), InterfaceType((short) 2), ComImport]
+    [Guid("650C99C2-B82D-4A2F-BFDE-4B2DF84069A1"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), ComImport]
     public interface __MachineListBox
     {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(1)]
@@ -76,7 +76,7 @@ namespace SymbolIconLib
         event __MachineListBox_OnErrorEventHandler OnError;
     }
 
-    [Guid("E25FDDDF-4B07-43B0-B9BA-ED88F84F7B70"), TypeLibType((short) 0x1090), InterfaceType((short) 2), ComImport]
+    [Guid("E25FDDDF-4B07-43B0-B9BA-ED88F84F7B70"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), ComImport]
     public interface __NodeListBox
     {
         /// <summary>
@@ -102,7 +102,7 @@ namespace SymbolIconLib
         event __NodeListBox_OnlstNodeClickedEventHandler OnlstNodeClicked;
     }
 
-    [TypeLibType((short) 0x1090), Guid("127EEB34-4E86-4C18-898D-FA9D7FCD2C95"), ComImport, InterfaceType((short) 2)]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), Guid("127EEB34-4E86-4C18-898D-FA9D7FCD2C95"), ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface __NumericUpDown
     {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(1)]
@@ -118,7 +118,7 @@ namespace SymbolIconLib
         event __NumericUpDown_ValueChangedEventHandler ValueChanged;
     }
 
-    [ComImport, InterfaceType((short) 2), TypeLibType((short) 0x1090), Guid("965A17C4-2691-4DB3-A9F4-EFF048FFF654")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), Guid("965A17C4-2691-4DB3-A9F4-EFF048FFF654")]
     public interface __SymbolTreeBox
     {
         [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
